@@ -110,13 +110,13 @@ namespace GameServer {
 
             int x = game.x, y = game.y, rotation = game.rotation;
             string ending = Play(game.map, moves, ref x, ref y, ref rotation);
-            if (ending == null && moves.Length != 5)
-                return "Neplatny tah " + moves + ": je treba pet karet, nebo mene, ktere dojdou k pokladu";
             if (ending != null) {
                 game.ending = ending;
                 Console.WriteLine("Hra " + id + ": " + ending);
                 return ending;
             }
+            if (moves.Length != 5)
+                return "Neplatny tah " + moves + ": je treba pet karet, nebo mene, ktere dojdou k pokladu";
             game.x = x;
             game.y = y;
             game.rotation = rotation;
