@@ -140,17 +140,16 @@ namespace RoboRace
             string pozice = this.tbRequest.Text;
 
             // Input is "x y rotation" with 1-based coordinates, which are converted to the 0-based
-            // grid. Text that is not a number makes int.Parse throw.
-            string[] parts = pozice.Split(' ');
+            // grid. Text that is not three numbers does nothing.
+            string[] parts = pozice.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             if (parts.Length < 3) return;
 
-            int x = int.Parse(parts[0]);
-            int y = int.Parse(parts[1]);
-            int rot = int.Parse(parts[2]);
+            int x, y, rot;
+            if (!int.TryParse(parts[0], out x) || !int.TryParse(parts[1], out y) || !int.TryParse(parts[2], out rot)) return;
 
             // An empty result means no sequence of exactly five moves ends at that position and
-            // rotation.
-            string steps = GameLogic.findMoves(currentState, x - 1, y - 1, rot);
+            // rotation. The search starts from the server state, not from a preview.
+            string steps = GameLogic.findMoves(connector.getCurrentState(), x - 1, y - 1, rot);
             if (steps == "")
             {
                 MessageBox.Show("Sled kroků se nepodařilo nalézt.");

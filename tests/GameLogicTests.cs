@@ -1,3 +1,7 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace RoboRace.Tests {
@@ -68,6 +72,36 @@ namespace RoboRace.Tests {
             Assert.Equal(new[] { 6, 4, 0 }, new[] { end.robotX, end.robotY, end.robotRotation });
 
             Assert.Equal("", GameLogic.findMoves(state, 19, 19, 0));
+
+            // Through the window: after a "Náhled" the search still starts from the server's
+            // state, and spaces or words in "Požadavek" do not crash it.
+            Connector connector = new Connector("http://localhost/");
+            GameState live = connector.getCurrentState();
+            live.map = state.map;
+            live.robotX = 5; live.robotY = 5; live.endX = state.endX; live.endY = state.endY;
+            live.possibleMoves.AddRange("1Z2LR3");
+            Interactive window = new Interactive(connector);
+            Click(window, "tbMove", "1", "btPreview_Click");
+            Click(window, "tbRequest", " 7  5 0 ", "btSolve_Click");
+            string filled = Text(window, "tbMove");
+            GameState sent = GameLogic.patchState(live, filled, true);
+            Assert.Equal(new[] { 6, 4, 0 }, new[] { sent.robotX, sent.robotY, sent.robotRotation });
+            Click(window, "tbRequest", "x 5 0", "btSolve_Click");
+            Assert.Equal(filled, Text(window, "tbMove"));
+        }
+
+        private static string Text(Interactive window, string box) {
+            return ((TextBox)typeof(Interactive).GetField(box, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Text;
+        }
+
+        // Types into a box of the window and runs a button's handler, closing the message it shows.
+        private static void Click(Interactive window, string box, string text, string handler) {
+            ((TextBox)typeof(Interactive).GetField(box, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Text = text;
+            using (Timer close = new Timer { Interval = 100 }) {
+                close.Tick += delegate { foreach (Form message in Application.OpenForms.Cast<Form>().Where(f => f != window).ToArray()) message.Close(); };
+                close.Start();
+                typeof(Interactive).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, EventArgs.Empty });
+            }
         }
     }
 }
