@@ -20,13 +20,14 @@ namespace RoboRace {
 
         public GameState loadInitial() {
 
-            WebClient client=new WebClient();
-            // The relative paths "start" and "kolo?..." resolve against the base address. A base
-            // without a trailing slash loses its last path segment.
-            Uri webAddress = new Uri(new Uri(address), "start");
-            string response = client.DownloadString(webAddress);
+            using (WebClient client=new WebClient()) {
+                // The relative paths "start" and "kolo?..." resolve against the base address. A
+                // base without a trailing slash loses its last path segment.
+                Uri webAddress = new Uri(new Uri(address), "start");
+                string response = client.DownloadString(webAddress);
 
-            parseResponse(response);
+                parseResponse(response);
+            }
             return currentState;
         }
 
@@ -35,10 +36,11 @@ namespace RoboRace {
         }
 
         public void sendMoves(string moves) {
-            WebClient client=new WebClient();
-            Uri webAddress = new Uri(new Uri(address), "kolo?id=" + currentState.gameID + "&pohyby=" + moves);
-            string response = client.DownloadString(webAddress);
-            parseResponse(response);
+            using (WebClient client=new WebClient()) {
+                Uri webAddress = new Uri(new Uri(address), "kolo?id=" + currentState.gameID + "&pohyby=" + moves);
+                string response = client.DownloadString(webAddress);
+                parseResponse(response);
+            }
         }
 
         /// <summary>

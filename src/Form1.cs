@@ -61,6 +61,7 @@ namespace RoboRace
                 {
                     MessageBox.Show(ID, "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+                reader.Close();
                 return false;
             }
 
@@ -143,6 +144,9 @@ namespace RoboRace
             for (int i = 0; i < velikostPole; i++)
                 for (int j = 0; j < velikostPole; j++)
                     graphicsMapa.DrawString(mapa[i][j].ToString(), pismo, stetec, j * 21, i * 21);
+            pero.Dispose();
+            stetec.Dispose();
+            pismo.Dispose();
         }
 
         private void vykreslitRobota()  //vykresli aktualni pozici robota do bitmapy
@@ -179,6 +183,7 @@ namespace RoboRace
             // when this bitmap is drawn over it.
             graphicsRobot.Clear(Color.Transparent);
             graphicsRobot.DrawPolygon(robot, bod);
+            robot.Dispose();
         }
 
         private void buttonInteraktivni_Click(object sender, EventArgs e)
@@ -193,8 +198,11 @@ namespace RoboRace
             aktualniSmer = smer;
             vykreslitRobota();
             // The map must be drawn before the robot bitmap, or it would cover the robot.
-            panel1.CreateGraphics().DrawImage(bitmapMapa, 0, 0);
-            panel1.CreateGraphics().DrawImage(bitmapRobot, 0, 0);
+            using (Graphics panel = panel1.CreateGraphics())
+            {
+                panel.DrawImage(bitmapMapa, 0, 0);
+                panel.DrawImage(bitmapRobot, 0, 0);
+            }
             groupBox1.Enabled = true;
             this.Cursor = Cursors.Default;
             textBoxPovolene.Text = povoleneTahy;
@@ -202,8 +210,8 @@ namespace RoboRace
 
         private void panel1_Paint(object sender, PaintEventArgs e)
         {
-            panel1.CreateGraphics().DrawImage(bitmapMapa, 0, 0);
-            panel1.CreateGraphics().DrawImage(bitmapRobot, 0, 0);
+            e.Graphics.DrawImage(bitmapMapa, 0, 0);
+            e.Graphics.DrawImage(bitmapRobot, 0, 0);
         }
 
         private bool pohybRovne(int delka)  //delka pohybu je 1,2 nebo 3, vraci false pri chybe
@@ -469,8 +477,11 @@ namespace RoboRace
                     aktualniPozice = pozice;	//synchronizovat se serverem
                     aktualniSmer = smer;
                     vykreslitRobota();
-                    panel1.CreateGraphics().DrawImage(bitmapMapa, 0, 0);
-                    panel1.CreateGraphics().DrawImage(bitmapRobot, 0, 0);
+                    using (Graphics panel = panel1.CreateGraphics())
+                    {
+                        panel.DrawImage(bitmapMapa, 0, 0);
+                        panel.DrawImage(bitmapRobot, 0, 0);
+                    }
                     groupBox1.Enabled = true;
                     this.Cursor = Cursors.Default;
                     textBoxPovolene.Text = povoleneTahy;
@@ -509,8 +520,11 @@ namespace RoboRace
             // Sending needs at least one character, and every processed character must be allowed.
             buttonOdeslat.Enabled = textBoxHracovy.TextLength > 0 ? poradi : false;
             vykreslitRobota();
-            panel1.CreateGraphics().DrawImage(bitmapMapa, 0, 0);
-            panel1.CreateGraphics().DrawImage(bitmapRobot, 0, 0);
+            using (Graphics panel = panel1.CreateGraphics())
+            {
+                panel.DrawImage(bitmapMapa, 0, 0);
+                panel.DrawImage(bitmapRobot, 0, 0);
+            }
         }
     }
 }

@@ -17,6 +17,12 @@ namespace RoboRace
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The tile images from Interactive_Load hold their files open until released.
+                foreach (System.Drawing.Image image in new[] { wall, blank, treasure, hole, movingU, movingR, movingL, movingD, robotU, robotR, robotL, robotD })
+                    if (image != null) image.Dispose();
+            }
             base.Dispose(disposing);
         }
 
