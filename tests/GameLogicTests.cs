@@ -78,25 +78,25 @@ namespace RoboRace.Tests {
             Connector connector = new Connector("http://localhost/");
             GameState live = connector.getCurrentState();
             live.map = state.map;
-            live.robotX = 5; live.robotY = 5; live.endX = state.endX; live.endY = state.endY;
-            live.possibleMoves.AddRange("1Z2LR3");
+            live.robotX = state.robotX; live.robotY = state.robotY; live.endX = state.endX; live.endY = state.endY;
+            live.possibleMoves.AddRange(state.possibleMoves);
             Interactive window = new Interactive(connector);
             Click(window, "tbMove", "1", "btPreview_Click");
             Click(window, "tbRequest", " 7  5 0 ", "btSolve_Click");
-            string filled = Text(window, "tbMove");
+            string filled = Box(window, "tbMove").Text;
             GameState sent = GameLogic.patchState(live, filled, true);
             Assert.Equal(new[] { 6, 4, 0 }, new[] { sent.robotX, sent.robotY, sent.robotRotation });
             Click(window, "tbRequest", "x 5 0", "btSolve_Click");
-            Assert.Equal(filled, Text(window, "tbMove"));
+            Assert.Equal(filled, Box(window, "tbMove").Text);
         }
 
-        private static string Text(Interactive window, string box) {
-            return ((TextBox)typeof(Interactive).GetField(box, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Text;
+        private static TextBox Box(Interactive window, string box) {
+            return (TextBox)typeof(Interactive).GetField(box, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
         }
 
         // Types into a box of the window and runs a button's handler, closing the message it shows.
         private static void Click(Interactive window, string box, string text, string handler) {
-            ((TextBox)typeof(Interactive).GetField(box, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Text = text;
+            Box(window, box).Text = text;
             using (Timer close = new Timer { Interval = 100 }) {
                 close.Tick += delegate { foreach (Form message in Application.OpenForms.Cast<Form>().Where(f => f != window).ToArray()) message.Close(); };
                 close.Start();
