@@ -29,8 +29,8 @@ namespace RoboRace
         private void InitializeComponent()
         {
             this.tbAdress = new System.Windows.Forms.TextBox();
-            this.tbInteractive = new System.Windows.Forms.Button();
-            this.tbAI = new System.Windows.Forms.Button();
+            this.btInteractive = new System.Windows.Forms.Button();
+            this.btAI = new System.Windows.Forms.Button();
             this.labelAdress = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -42,25 +42,25 @@ namespace RoboRace
             this.tbAdress.TabIndex = 0;
             this.tbAdress.Text = "http://localhost:8000";
             // 
-            // tbInteractive
+            // btInteractive
             // 
-            this.tbInteractive.Location = new System.Drawing.Point(13, 40);
-            this.tbInteractive.Name = "tbInteractive";
-            this.tbInteractive.Size = new System.Drawing.Size(111, 23);
-            this.tbInteractive.TabIndex = 1;
-            this.tbInteractive.Text = "Interaktivní hra";
-            this.tbInteractive.UseVisualStyleBackColor = true;
-            this.tbInteractive.Click += new System.EventHandler(this.tbInteractive_Click);
+            this.btInteractive.Location = new System.Drawing.Point(13, 40);
+            this.btInteractive.Name = "btInteractive";
+            this.btInteractive.Size = new System.Drawing.Size(111, 23);
+            this.btInteractive.TabIndex = 1;
+            this.btInteractive.Text = "Interaktivní hra";
+            this.btInteractive.UseVisualStyleBackColor = true;
+            this.btInteractive.Click += new System.EventHandler(this.btInteractive_Click);
             // 
-            // tbAI
+            // btAI
             // 
-            this.tbAI.Location = new System.Drawing.Point(266, 40);
-            this.tbAI.Name = "tbAI";
-            this.tbAI.Size = new System.Drawing.Size(138, 23);
-            this.tbAI.TabIndex = 2;
-            this.tbAI.Text = "Počítačová inteligence";
-            this.tbAI.UseVisualStyleBackColor = true;
-            this.tbAI.Click += new System.EventHandler(this.tbAI_Click);
+            this.btAI.Location = new System.Drawing.Point(266, 40);
+            this.btAI.Name = "btAI";
+            this.btAI.Size = new System.Drawing.Size(138, 23);
+            this.btAI.TabIndex = 2;
+            this.btAI.Text = "Počítačová inteligence";
+            this.btAI.UseVisualStyleBackColor = true;
+            this.btAI.Click += new System.EventHandler(this.btAI_Click);
             // 
             // labelAdress
             // 
@@ -77,8 +77,8 @@ namespace RoboRace
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(416, 74);
             this.Controls.Add(this.labelAdress);
-            this.Controls.Add(this.tbAI);
-            this.Controls.Add(this.tbInteractive);
+            this.Controls.Add(this.btAI);
+            this.Controls.Add(this.btInteractive);
             this.Controls.Add(this.tbAdress);
             this.Name = "RoboRace";
             this.Text = "RoboRace";
@@ -91,8 +91,8 @@ namespace RoboRace
         #endregion
 
         private System.Windows.Forms.TextBox tbAdress;
-        private System.Windows.Forms.Button tbInteractive;
-        private System.Windows.Forms.Button tbAI;
+        private System.Windows.Forms.Button btInteractive;
+        private System.Windows.Forms.Button btAI;
         private System.Windows.Forms.Label labelAdress;
     }
 }

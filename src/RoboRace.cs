@@ -27,7 +27,7 @@ namespace RoboRace
         /// Each click resets the game from the server by loading the start, then opens a new window
         /// that shares the same connector.
         /// </summary>
-        private void tbInteractive_Click(object sender, EventArgs e)
+        private void btInteractive_Click(object sender, EventArgs e)
         {
             connector.address = this.tbAdress.Text;
             connector.loadInitial();
@@ -39,7 +39,7 @@ namespace RoboRace
         /// <summary>
         /// Solve runs on the UI thread and blocks the window until the game is finished.
         /// </summary>
-        private void tbAI_Click(object sender, EventArgs e)
+        private void btAI_Click(object sender, EventArgs e)
         {
             connector.address = this.tbAdress.Text;
             connector.loadInitial();
