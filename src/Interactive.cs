@@ -65,16 +65,16 @@ namespace RoboRace
         }
 
         /// <summary>
-        /// Rotates a clone so the source image stays upright for the next rotation. num 1, 2 and 3
-        /// mean 90, 180 and 270 degrees clockwise.
+        /// Rotates a clone so the source image stays upright for the next rotation. quarterTurns 1,
+        /// 2 and 3 mean 90, 180 and 270 degrees clockwise.
         /// </summary>
-        private Image getRotatedImage(Image initial, int num)
+        private Image getRotatedImage(Image initial, int quarterTurns)
         {
-            Image Recovery = (Image)initial.Clone();
-            if (num == 1) { Recovery.RotateFlip(RotateFlipType.Rotate90FlipNone); }
-            if (num == 2) { Recovery.RotateFlip(RotateFlipType.Rotate180FlipNone); }
-            if (num == 3) { Recovery.RotateFlip(RotateFlipType.Rotate270FlipNone); }
-            return Recovery;
+            Image rotated = (Image)initial.Clone();
+            if (quarterTurns == 1) { rotated.RotateFlip(RotateFlipType.Rotate90FlipNone); }
+            if (quarterTurns == 2) { rotated.RotateFlip(RotateFlipType.Rotate180FlipNone); }
+            if (quarterTurns == 3) { rotated.RotateFlip(RotateFlipType.Rotate270FlipNone); }
+            return rotated;
         }
 
         private void Interactive_Load(object sender, EventArgs e)
