@@ -66,7 +66,7 @@ namespace RoboRace {
 
             // These are the (dx, dy) pairs for rotations 0 to 3, with y growing downward. 'Z'
             // subtracts them to move backward.
-            int[,] rotators = new int[,] { { 0, -1 }, { 1, 0 }, { 0, 1 }, { -1, 0 } };
+            int[,] directions = new int[,] { { 0, -1 }, { 1, 0 }, { 0, 1 }, { -1, 0 } };
 
             for (int i = 0; i < moves.Length; i++) {
 
@@ -81,8 +81,8 @@ namespace RoboRace {
                     else if (currentMove == 'L')
                         copy.robotRotation = (copy.robotRotation + 3) % 4;
                     else if (currentMove == 'Z') {
-                        int newX = copy.robotX - rotators[copy.robotRotation, 0];
-                        int newY = copy.robotY - rotators[copy.robotRotation, 1];
+                        int newX = copy.robotX - directions[copy.robotRotation, 0];
+                        int newY = copy.robotY - directions[copy.robotRotation, 1];
                         // A hole or the map edge ends the run with an exception. A wall ('X') just
                         // blocks the step and the robot stays put.
                         if (newX < 0 || newX >= map_dimensions || newY < 0 || newY >= map_dimensions || copy.map[newY][newX] == '#')
@@ -93,8 +93,8 @@ namespace RoboRace {
                         }
                     }
                     else if (currentMove == '1' || currentMove == '9') {
-                        int newX = copy.robotX + rotators[copy.robotRotation, 0];
-                        int newY = copy.robotY + rotators[copy.robotRotation, 1];
+                        int newX = copy.robotX + directions[copy.robotRotation, 0];
+                        int newY = copy.robotY + directions[copy.robotRotation, 1];
                         if (newX < 0 || newX >= map_dimensions || newY < 0 || newY >= map_dimensions || copy.map[newY][newX] == '#')
                             throw new GameLogicException();
                         if (copy.map[newY][newX] != 'X') {
@@ -124,8 +124,8 @@ namespace RoboRace {
                     }
 
                     if (movingRotation != -1 && currentMove != '9') {
-                        int newX = copy.robotX + rotators[movingRotation, 0];
-                        int newY = copy.robotY + rotators[movingRotation, 1];
+                        int newX = copy.robotX + directions[movingRotation, 0];
+                        int newY = copy.robotY + directions[movingRotation, 1];
                         if (newX < 0 || newX >= map_dimensions || newY < 0 || newY >= map_dimensions || copy.map[newY][newX] == '#')
                             throw new GameLogicException();
                         if (copy.map[newY][newX] != 'X') {

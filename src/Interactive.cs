@@ -53,7 +53,7 @@ namespace RoboRace
             }
             
             // Rotation 0 to 3 runs clockwise from up (0 up, 1 right, 2 down, 3 left). This matches
-            // the order of rotators in GameLogic.
+            // the order of directions in GameLogic.
             switch(currentState.robotRotation) {
                 case 0: g.DrawImage(robotU, currentState.robotX * 32, currentState.robotY * 32, 32, 32); break;
                 case 1: g.DrawImage(robotR, currentState.robotX * 32, currentState.robotY * 32, 32, 32); break;
