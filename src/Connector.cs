@@ -13,8 +13,8 @@ namespace RoboRace {
         public string address;
         GameState currentState;
 
-        public Connector(string Address) {
-            this.address = Address;
+        public Connector(string address) {
+            this.address = address;
             currentState = new GameState();
         }
 
@@ -89,8 +89,7 @@ namespace RoboRace {
             string possibleMoves = lines[22];
 
             for (int i = 0; i < possibleMoves.Length; i++) {
-                char c = possibleMoves[i];
-                currentState.possibleMoves.Add(c);
+                currentState.possibleMoves.Add(possibleMoves[i]);
             }
         }
     }
