@@ -103,7 +103,7 @@ namespace RoboRace
             try
             {
                 WebRequest request = WebRequest.Create("http://" + server + ":" + port + "/" + parametry);
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                WebResponse response = request.GetResponse();
                 // On false, readResponse has already shown its message.
                 if (!readResponse(response.GetResponseStream())) return false;
             }
