@@ -71,9 +71,7 @@ namespace RoboRace {
             for (int i = 0; i < moves.Length; i++) {
 
                 // Once the robot is on the goal, later moves are ignored unless solving is set.
-                if (copy.robotX == copy.endX && copy.robotY == copy.endY && !solving) {
-                }
-                else {
+                if (copy.robotX != copy.endX || copy.robotY != copy.endY || solving) {
                     char currentMove = moves[i];
 
                     if (currentMove == 'R')
@@ -168,7 +166,7 @@ namespace RoboRace {
                             // The child gets its own copy of the remaining moves with one instance
                             // of this move removed, so duplicate cards are used only as many times
                             // as they exist.
-                            List<char> moves = head.possibleMoves.ToArray().ToList<char>();
+                            List<char> moves = head.possibleMoves.ToList();
                             moves.Remove(move);
                             child.possibleMoves = moves;
                             child.doneMoves.Add(move);
@@ -200,7 +198,6 @@ namespace RoboRace {
             testQueue.Enqueue(current);
 
             string currentBest = "";
-            bool done = false;
 
             while (testQueue.Count > 0) {
                 GameState head = testQueue.Dequeue();
@@ -215,13 +212,12 @@ namespace RoboRace {
 
                     if (head.robotX == head.endX && head.robotY == head.endY) {
                         connector.sendMoves(sb.ToString());
-                        done = true;
                         return;
                     }
 
                     // Validity is checked against the real server state, not the branch state,
                     // because the whole string is replayed from the turn's start.
-                    if (!done && checkValidity(connector.getCurrentState(), sb.ToString(), false)) {
+                    if (checkValidity(connector.getCurrentState(), sb.ToString(), false)) {
                         currentBest = sb.ToString();
                     }
                 }
@@ -230,7 +226,7 @@ namespace RoboRace {
                         try {
                             GameState child = patchState(head, move + "", false);
 
-                            List<char> moves = head.possibleMoves.ToArray().ToList<char>();
+                            List<char> moves = head.possibleMoves.ToList();
                             moves.Remove(move);
                             child.possibleMoves = moves;
                             child.doneMoves.Add(move);

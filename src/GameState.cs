@@ -46,8 +46,8 @@ namespace RoboRace {
             gameID = old.gameID;
             // Copies the lists so that removing a used move in a child state never shrinks the
             // parent's list.
-            possibleMoves = old.possibleMoves.ToArray().ToList<char>();
-            doneMoves = old.doneMoves.ToArray().ToList<char>();
+            possibleMoves = old.possibleMoves.ToList();
+            doneMoves = old.doneMoves.ToList();
         }
     }
 }
