@@ -197,12 +197,7 @@ namespace RoboRace
             aktualniPozice = pozice;
             aktualniSmer = smer;
             vykreslitRobota();
-            // The map must be drawn before the robot bitmap, or it would cover the robot.
-            using (Graphics panel = panel1.CreateGraphics())
-            {
-                panel.DrawImage(bitmapMapa, 0, 0);
-                panel.DrawImage(bitmapRobot, 0, 0);
-            }
+            panel1.Refresh();
             groupBox1.Enabled = true;
             this.Cursor = Cursors.Default;
             textBoxPovolene.Text = povoleneTahy;
@@ -210,6 +205,7 @@ namespace RoboRace
 
         private void panel1_Paint(object sender, PaintEventArgs e)
         {
+            // The map must be drawn before the robot bitmap, or it would cover the robot.
             e.Graphics.DrawImage(bitmapMapa, 0, 0);
             e.Graphics.DrawImage(bitmapRobot, 0, 0);
         }
@@ -477,11 +473,7 @@ namespace RoboRace
                     aktualniPozice = pozice;	//synchronizovat se serverem
                     aktualniSmer = smer;
                     vykreslitRobota();
-                    using (Graphics panel = panel1.CreateGraphics())
-                    {
-                        panel.DrawImage(bitmapMapa, 0, 0);
-                        panel.DrawImage(bitmapRobot, 0, 0);
-                    }
+                    panel1.Refresh();
                     groupBox1.Enabled = true;
                     this.Cursor = Cursors.Default;
                     textBoxPovolene.Text = povoleneTahy;
@@ -520,11 +512,7 @@ namespace RoboRace
             // Sending needs at least one character, and every processed character must be allowed.
             buttonOdeslat.Enabled = textBoxHracovy.TextLength > 0 ? poradi : false;
             vykreslitRobota();
-            using (Graphics panel = panel1.CreateGraphics())
-            {
-                panel.DrawImage(bitmapMapa, 0, 0);
-                panel.DrawImage(bitmapRobot, 0, 0);
-            }
+            panel1.Refresh();
         }
     }
 }
